@@ -23,7 +23,7 @@ public class LangSelect : MonoBehaviour {
 
 	public void ChangeLang() {
 		// Wraps past the last language back to 0, e.g. ENG (1) + 1 = 2 % 2 = 0, JPN.
-		langMode = (langMode + 1) % langNum;
+		langMode = (gameConfigs.GetLangMode () + 1) % langNum;
 		gameConfigs.SetLangMode (langMode);
 		SetText ();
 	}

@@ -64,6 +64,9 @@ public class JobTests {
 		scene.langSelect.ChangeLang();
 		Assert.Equal("Japanese", scene.label.text);
 		Assert.True(LangMode.isJpnMode());
+		scene.dialog.OnTouchEN();
+		scene.langSelect.ChangeLang();
+		Assert.Equal("Japanese", scene.label.text);
 	}
 
 	[Fact]
