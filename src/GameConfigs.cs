@@ -18,8 +18,7 @@ public class GameConfigs : MonoBehaviour {
 
 		// A separate key, since the language key alone can't tell a chosen Japanese from the
 		// default.
-		int keySetted = PlayerPrefs.GetInt (prefKeySetted, 0);
-		settedLang = (keySetted == 0) ? false : true;
+		settedLang = PlayerPrefs.GetInt (prefKeySetted, 0) != 0;
 
 		PlayerPrefs.SetInt (prefKey, langMode);
 	}

@@ -13,7 +13,7 @@ static class LangMode
     public const string prefKey = "langMode";
 
     //one liners
-    public static bool isJpnMode () { int i = getLangMode (); return  (i==JPN); }
+    public static bool isJpnMode () { return getLangMode () == JPN; }
     public static bool isJpnMode (int langMode) { return  langMode == JPN; }
     /// <summary>
     /// A player with no saved choice reads as Japanese.
