@@ -23,13 +23,13 @@ public class ScreenDrops : MonoBehaviour {
 		if( cam == null )
 			enabled = false;
 		// Warn if the near clipping plane is greater or equal to 1
+		// The plane sits at distance 1, so a near plane at or beyond 1 would clip it.
 		else if( cam.nearClipPlane >= 1.0f )
 			Debug.LogWarning( "ScreenDrops::Start() Camera nearClipPlane should be lower than 1.0" );
 		
 		// Move this transform so that it lays over the near clipping plane
-		// Lock the rotation to have zero rotation
 		transform.localPosition = Vector3.forward;
-		// The plane sits at distance 1, so a near plane at or beyond 1 would clip it.
+		// Lock the rotation to have zero rotation
 		transform.localEulerAngles = Vector3.zero;
 	}
 	

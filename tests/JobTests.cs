@@ -1,4 +1,4 @@
-// One test a job of shared/gaps.md, on the example's scene, run frame by frame as Unity would.
+// One test a job, on the example's scene, run frame by frame as Unity would.
 using System;
 using System.IO;
 using UnityEngine;
